@@ -34,3 +34,9 @@ public class Background : MonoBehaviour
         }
     }
 }
+
+public enum ScaleType
+{
+    Both,
+    LOCKXAXIS
+}

@@ -289,3 +289,15 @@ public class Character : MonoBehaviour
         hingeJointLeg2.motor = m_Motor2DLeg2;
     }
 }
+
+public enum Team
+{
+    Left,
+    Right
+}
+
+public enum PlayerState
+{
+    Sit,
+    Jump
+}

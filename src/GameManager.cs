@@ -447,6 +447,6 @@ public enum GameState
 public enum GameMode
 {
     OnePlayer,
-    TwoPlayers,
+    TwoPlayer,
     Misson
 }

@@ -62,3 +62,11 @@ public class SkinManager : Singleton<SkinManager>
   
    
 }
+
+[System.Serializable]
+public class Skin
+{
+    public Sprite body;
+    public Sprite leg1;
+    public Sprite leg2;
+}

@@ -104,3 +104,8 @@ public class UnityAdsManager : MonoBehaviour
     }
     
 }
+
+public enum VideoLocation
+{
+    UnlockPlayer
+}

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using UnityEngine.Analytics;
 
-public class UnityAnalytics : Singleton<UnityAnalytics>
+public class FAManager : Singleton<FAManager>
 {
     public void OnGameOver(GameMode gamemode)
     {   
