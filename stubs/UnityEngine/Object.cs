@@ -55,7 +55,7 @@ namespace UnityEngine
         {
             this.name = name;
             Engine.objects.Add(this);
-            transform = (Transform)AddComponent(components.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
+            AddComponent(components.Contains(typeof(RectTransform)) ? typeof(RectTransform) : typeof(Transform));
             foreach (var type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
                 AddComponent(type);
         }
@@ -70,6 +70,7 @@ namespace UnityEngine
             c.gameObject = this;
             c.name = name;
             components.Add(c);
+            transform ??= c as Transform;
             if (Engine.loaded && activeInHierarchy && c is MonoBehaviour mb)
                 Engine.Wake(mb);
             return c;
