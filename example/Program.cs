@@ -122,12 +122,11 @@ public static class Program
         Console.WriteLine($"sliding: {Y(gui.setting)}, {Y(gui.pause)}, {Y(gui.gameover)} ({On(gui.gameover.leftWin, gui.gameover.rightWin)}), banner y {hud.textAnim.localPosition.y} ({On(hud.greenscore, hud.yellowscore)})");
         Console.WriteLine($"hud: {On(hud.btnLeft.transform, hud.btnRight.transform, hud.tapToStart.transform)}");
         var choose = gui.choosePlayer;
-        var ball = UnityEngine.Object.FindObjectsOfType<Ball>(true)[0];
         Console.WriteLine($"skins: skin {SkinManager.Instance.currentSkin}, {On(choose.btnPlay.transform, choose.btnWatchVideo.transform, choose.btnLocked.transform)}");
         foreach (var p in new[] { game.playerL, game.playerR })
             Console.WriteLine($"{p.name}: AI {p.isAI}, grounded {p.grounded}, dead {p.isDead}, body {p.body.sprite?.name}, legs {p.hingeJointLeg1.jointAngle:0}/{p.hingeJointLeg2.jointAngle:0} speeds {p.hingeJointLeg1.motor.motorSpeed}/{p.hingeJointLeg2.motor.motorSpeed}, velocity {p.thisRigidbody.velocity}");
         Console.WriteLine($"couple {(game.couple.activeSelf ? "on" : "off")} at {(Vector2)game.couple.transform.position} kinematic {game.couple.GetComponent<Rigidbody2D>().isKinematic}, "
-            + $"ball at {(Vector2)ball.transform.position} kinematic {ball.GetComponent<Rigidbody2D>().isKinematic}");
+            + $"ball at {(Vector2)game.ball.transform.position} kinematic {game.ball.GetComponent<Rigidbody2D>().isKinematic}");
         var music = SoundManager.Instance.musicSource;
         Console.WriteLine($"map {game.currentMap?.name}, background {game.background.sprite.name} scale {(Vector2)game.background.transform.localScale}, camera size {Camera.main.orthographicSize}, "
             + $"music {music.clip?.name} {(music.isPlaying ? "playing" : "stopped")}");

@@ -31,12 +31,13 @@ public static class Scene
         var couple = Make("Couple", null, 0, -1, typeof(Rigidbody2D));
         var playerL = Player("PlayerL", couple.transform, -2, Team.Left);
         var playerR = Player("PlayerR", couple.transform, 2, Team.Right);
-        Make("Ball", couple.transform, 0, 3, typeof(Ball), typeof(Rigidbody2D), typeof(Collider2D));
+        var ball = Make("Ball", couple.transform, 0, 3, typeof(Ball), typeof(Rigidbody2D), typeof(Collider2D));
 
         var game = Make("GameManager", null, 0, 0, typeof(GameManager)).GetComponent<GameManager>();
         game.couple = couple;
         game.playerL = playerL;
         game.playerR = playerR;
+        game.ball = ball.GetComponent<Ball>();
         game.background = background.GetComponent<SpriteRenderer>();
         game.maps = maps;
         game.listBackground = backgrounds;

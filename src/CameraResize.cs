@@ -10,7 +10,7 @@ public class CameraResize : MonoBehaviour
     }
 
     /// <summary>
-    /// Works out a camera fit from the target width, but the results are never applied.
+    /// Fits the camera to the target's width.
     /// </summary>
     void ResizeCamera()
     {
@@ -19,5 +19,6 @@ public class CameraResize : MonoBehaviour
         var height = rendererSize.y;
         float width1 = width;
         float height1 = width1 / Camera.main.aspect;
+        Camera.main.orthographicSize = height1 / 2;
     }
 }

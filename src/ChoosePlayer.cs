@@ -16,11 +16,7 @@ public class ChoosePlayer : MonoBehaviour
     public void OnVisible()
     {
         character.gameObject.SetActive(true);
-        character.SetSkin(Singleton<SkinManager>.Instance.currentSkin);
-
-        btnPlay.SetActive(true);
-        btnWatchVideo.SetActive(false);
-        btnLocked.SetActive(false);
+        SelectSkin(Singleton<SkinManager>.Instance.currentSkin);
 
         // Assignment, not +=, so only this screen receives the rewarded-video result and reopening
         // it never stacks handlers.

@@ -11,12 +11,12 @@ public class Email : MonoBehaviour
     {
         SoundManager.Instance.PlaySfx(SoundType.Click);
         //set up email subject and body content
-        subject = MyEscapeURL(subject);
-        body = MyEscapeURL(body);
+        string escapedSubject = MyEscapeURL(subject);
+        string escapedBody = MyEscapeURL(body);
 
         Singleton<FAManager>.Instance.OnClickButton("SendEmail");
         
-        Application.OpenURL("mailto:" + email + "?subject=" + subject + "&body=" + body);
+        Application.OpenURL("mailto:" + email + "?subject=" + escapedSubject + "&body=" + escapedBody);
     }
 
     string MyEscapeURL(string url)

@@ -18,6 +18,7 @@ public class GameManager : Singleton<GameManager>
 	public GameObject couple;
 	public Character playerL;
 	public Character playerR;
+	public Ball ball;
 
 	public int scoreLeftTeam;
 	public int scoreRightTeam;
@@ -120,6 +121,7 @@ public class GameManager : Singleton<GameManager>
 		Time.timeScale = 1.0f;
 		playerL.Reset();
 		playerR.Reset();
+		ball.Reset();
 
     }
     /// <summary>

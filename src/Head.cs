@@ -5,8 +5,7 @@ public class Head : MonoBehaviour {
 	public Character character;
 
 	/// <summary>
-	/// A character whose head touches the ground dies, and the point goes to the team named by its
-	/// own team field.
+	/// A character whose head touches the ground dies, and the point goes to the other team.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D col)
 	{
@@ -22,9 +21,9 @@ public class Head : MonoBehaviour {
 		{
 			character.Dead(col.contacts[0].point);
 			if (character.team == Team.Right) {
-				GameManager.Instance.RightTeamGoal();
-			} else {
 				GameManager.Instance.LeftTeamGoal();
+			} else {
+				GameManager.Instance.RightTeamGoal();
 			}
 		}
 	}
