@@ -55,13 +55,12 @@ namespace UnityEngine
 
     public class Texture2D : Object
     {
-        public FilterMode filterMode = FilterMode.Bilinear;
+        public FilterMode filterMode;
     }
 
     public enum FilterMode
     {
-        Point,
-        Bilinear
+        Point
     }
 
     public class ParticleSystem : Component
