@@ -50,11 +50,12 @@ namespace UnityEngine
         {
             get
             {
-                if (loadedFrom != FilePath)
+                var file = FilePath;
+                if (loadedFrom != file)
                 {
-                    loadedFrom = FilePath;
-                    values = File.Exists(FilePath)
-                        ? File.ReadAllLines(FilePath).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
+                    loadedFrom = file;
+                    values = File.Exists(file)
+                        ? File.ReadAllLines(file).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1]))
                         : new Dictionary<string, int>();
                 }
                 return values;
