@@ -19,7 +19,8 @@ public class UnityAdsManager : MonoBehaviour
             if (m_Instance == null)
             {
                 m_Instance = FindObjectOfType<UnityAdsManager>();
-                DontDestroyOnLoad(m_Instance.gameObject);
+                if (m_Instance != null)
+                    DontDestroyOnLoad(m_Instance.gameObject);
             }
 
             return m_Instance;
@@ -93,6 +94,8 @@ public class UnityAdsManager : MonoBehaviour
             case ShowResult.Skipped:
                 Debug.Log("Ad failed");
                 text = "Watching video is not complete!";
+                if (onWatchVideoCompleted != null)
+                    onWatchVideoCompleted(false);
                 break;
         }
         

@@ -96,6 +96,9 @@ public class MenuTests : GameTest
         Assert.True(Profile.Instance.IsUnlockSkin(1));
         Assert.True(Profile.Instance.IsUnlockSkin(0));
         Assert.False(Profile.Instance.IsUnlockSkin(2));
+
+        Engine.Clear();
+        Assert.Null(UnityAdsManager.Instance);
     }
 
     [Fact]
