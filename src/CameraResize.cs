@@ -16,9 +16,7 @@ public class CameraResize : MonoBehaviour
     {
         var rendererSize = target.bounds.size;
         var width = rendererSize.x;
-        var height = rendererSize.y;
-        float width1 = width;
-        float height1 = width1 / Camera.main.aspect;
-        Camera.main.orthographicSize = height1 / 2;
+        float height = width / Camera.main.aspect;
+        Camera.main.orthographicSize = height / 2;
     }
 }
