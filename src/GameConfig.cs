@@ -17,22 +17,16 @@ public class GameConfig
     /// </summary>
     public static string GetMarketUrl()
     {
-        string deepLink = string.Empty;
-          deepLink = "market://details?id=" + PRODUCT_ID_ANDROID;
-        return deepLink;
+        return "market://details?id=" + PRODUCT_ID_ANDROID;
     }
 
     public static string GetAppUrl()
     {
-        string appLink = string.Empty;
-        appLink  = "https://play.google.com/store/apps/details?id=" + PRODUCT_ID_ANDROID;
-        return appLink;
+        return "https://play.google.com/store/apps/details?id=" + PRODUCT_ID_ANDROID;
     }
     public static string GetDeveloperUrl()
     {
-        string url = string.Empty;
         // A Play Store search for all apps by this publisher name.
-        url = "market://search?q=pub:" + ANDROID_DEVELOPER;
-        return url;
+        return "market://search?q=pub:" + ANDROID_DEVELOPER;
     }
 }
