@@ -6,9 +6,7 @@ public class FAManager : Singleton<FAManager>
 {
     public void OnGameOver(GameMode gamemode)
     {   
-        string eventOver = "GameOver";
-
-        Analytics.CustomEvent(eventOver, new Dictionary<string, object>
+        Analytics.CustomEvent("GameOver", new Dictionary<string, object>
         {
             { "gamemode", gamemode.ToString() }
         });
@@ -16,21 +14,14 @@ public class FAManager : Singleton<FAManager>
     }
     public void OnStartMatch(GameMode gamemode)
     {
-        string eventStart= "StartMatch";
-      
-
-        Analytics.CustomEvent(eventStart, new Dictionary<string, object>
+        Analytics.CustomEvent("StartMatch", new Dictionary<string, object>
         {
             { "gamemode", gamemode.ToString() }
         });
     }
     public void OnClickButton(string btnName)
     {
-
-        string eventBtn = "ClickButton";
-
-
-        Analytics.CustomEvent(eventBtn, new Dictionary<string, object>
+        Analytics.CustomEvent("ClickButton", new Dictionary<string, object>
         {
             { "button", btnName }
         });
@@ -52,10 +43,7 @@ public class FAManager : Singleton<FAManager>
     /// </summary>
     public void WatchVideoAds(int id)
     {
-        string eventBtn = "WatchVideoAds";
-
-
-        Analytics.CustomEvent(eventBtn, new Dictionary<string, object>
+        Analytics.CustomEvent("WatchVideoAds", new Dictionary<string, object>
         {
             { "skin", "skin_"+ id }
         });

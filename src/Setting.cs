@@ -20,10 +20,8 @@ public class Setting : MonoBehaviour
     {
         transform.DOLocalMoveY(0f, 0.2f);
 
-        bool isMusicOn = Singleton<Profile>.Instance.MusicOn;
-        bool isSoundOn = Singleton<Profile>.Instance.SoundOn;
-        ToggleMusic.isOn = isMusicOn;
-        ToggleSound.isOn = isSoundOn;
+        ToggleMusic.isOn = Singleton<Profile>.Instance.MusicOn;
+        ToggleSound.isOn = Singleton<Profile>.Instance.SoundOn;
     }
 
     public void OnInvisible()

@@ -30,9 +30,7 @@ public class SocialNetwork : MonoBehaviour
         // The screenshot is written asynchronously; the wait is a guess that the file exists
         // before Share reads it.
         yield return new WaitForSeconds(0.5f);
-        string app = Application.productName;
-
-        SocialConnector.Share(app, GameConfig.GetAppUrl(), imagePath);
+        SocialConnector.Share(Application.productName, GameConfig.GetAppUrl(), imagePath);
     }
 
 }

@@ -59,9 +59,7 @@ public class UnityAdsManager : MonoBehaviour
         Debug.Log("ShowRewardedVideo " + location);
         m_VideoLocation = location;
 
-        string videoName = "ShowRewardedVideo";
-
-        Analytics.CustomEvent(videoName, new Dictionary<string, object>
+        Analytics.CustomEvent("ShowRewardedVideo", new Dictionary<string, object>
             {
                 { "location", location.ToString() }
             });
