@@ -241,8 +241,8 @@ public class Character : MonoBehaviour
             thisRigidbody.AddForce(transform.up * jumpForce);
             // A small torque tilts the body toward the opponent: -5 for the left team and +5 for
             // the right.
-            float angle = team == Team.Left ? -5 : 5;
-            thisRigidbody.AddTorque(angle);
+            float torque = team == Team.Left ? -5 : 5;
+            thisRigidbody.AddTorque(torque);
         }
     }
 
